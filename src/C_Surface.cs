@@ -172,9 +172,8 @@ namespace renvofen.micaps3
         {
             DateTime dt = new DateTime(1, 1, 1, 0, 0, 0);
             string fn = filename;
-            // Keeps only the part after the last backslash. A path with no backslash is left
-            // whole, because LastIndexOf returns -1.
-            fn = fn.Substring(fn.LastIndexOf('\\') + 1, fn.Length - fn.LastIndexOf('\\') - 1);
+            // Keeps only the file name of the path.
+            fn = Path.GetFileName(fn);
             basetime = DateTime.MinValue;
             fcstminutes = -1;
             if (fn.Length == 12)
@@ -605,9 +604,6 @@ namespace renvofen.micaps3
                     if (dir >= 360)
                         dir = dir - 360;
                     dir = (float)(dir * (3.1415927f / 180.0f));
-                    // screenx is overwritten here, so later symbols for this same station in this
-                    // tick use that value as their base.
-                    screenx = -9999999;
 
                     float a1 = 0, a2 = 0;
                     float X, Y;
@@ -690,7 +686,7 @@ namespace renvofen.micaps3
                 {
                     // Looks in the directory of the current file. The newest file is taken to be
                     // the last name in ordinal sort order.
-                    string str = this.cb_filename.Substring(0, this.cb_filename.LastIndexOf('\\'));
+                    string str = Path.GetDirectoryName(this.cb_filename);
                     string[] dirArr;
                     try
                     {
@@ -1748,9 +1744,6 @@ namespace renvofen.micaps3
                                 if (dir >= 360)
                                     dir = dir - 360;
                                 dir = (float)(dir * (3.1415927f / 180.0f));
-                                // xScreen is reset after the barb is set up, so 日变压 and 日变温 below
-                                // are positioned from -9999999 for stations that drew a wind barb.
-                                xScreen = -9999999;
                                 float a1 = 0, a2 = 0;
                                 float X, Y;
                                 //在画北半球图形时（默认是北半球图形），角度不用转换
@@ -1998,7 +1991,6 @@ namespace renvofen.micaps3
                                 if (dir >= 360)
                                     dir = dir - 360;
                                 dir = (float)(dir * (3.1415927f / 180.0f));
-                                xScreen = -9999999;
                                 float X1, Y1;
                                 float a1 = 0, a2 = 0;
                                 map.MemTY(ptSrc.X, ptSrc.Y, ref a1, ref a2);

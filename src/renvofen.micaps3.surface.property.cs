@@ -21,12 +21,9 @@ namespace renvofen.micaps3
 			IsInitialized = true;
 
 			this.font = (System.Drawing.Font)(converter.ConvertFromString("宋体, 9pt"));
-			// "error" is the sentinel for "module directory not registered". TryGetValue sets dir
-			// to null when the key is missing, so when the lookup fails dir becomes null, not
-			// "error".
-			string dir = "error";
-			GlobalRes.DeployModual.TryGetValue("RENVOFEN_MICAPS3_SURFACE", out dir);
-			if (dir == "error")
+			// When the module directory is not registered, the defaults stay.
+			string dir;
+			if (!GlobalRes.DeployModual.TryGetValue("RENVOFEN_MICAPS3_SURFACE", out dir))
 				return;
             IniFile iniFile;
             // With null, the default surface.ini is used. A named file is used only when it exists
@@ -1481,11 +1478,9 @@ namespace renvofen.micaps3
 				if (attributesave)
 				{
 					// This is the same lookup as in the constructor. If "RENVOFEN_MICAPS3_SURFACE"
-					// has no entry, dir keeps "error" and nothing is written, and attributesave
-					// stays true.
-					string dir = "error";
-					GlobalRes.DeployModual.TryGetValue("RENVOFEN_MICAPS3_SURFACE", out dir);
-					if (dir == "error")
+					// has no entry, nothing is written, and attributesave stays true.
+					string dir;
+					if (!GlobalRes.DeployModual.TryGetValue("RENVOFEN_MICAPS3_SURFACE", out dir))
 						return;
 					// Saving always writes surface.ini, even when the object was loaded from
 					// another file named in the constructor.
