@@ -33,18 +33,18 @@ namespace renvofen.micaps3.example
 
         public MainForm(string filename)
         {
-            ClientSize = new Size(1100, 600);
+            ClientSize = new Size(1300, 800);
             view.Dock = DockStyle.Fill;
             view.BackColor = Color.White;
             grid.Dock = DockStyle.Right;
             grid.Width = 300;
             Controls.Add(view);
             Controls.Add(grid);
-            // 10 pixels a degree, from 70°E and 12°N at the lower left corner.
+            // 10 pixels a degree, from 50°E and 5°N at the lower left corner.
             map = new C_Map(view);
             map.ScalefX = 10;
-            map.ShiftX = 700;
-            map.ShiftY = 120;
+            map.ShiftX = 500;
+            map.ShiftY = 50;
             GlobalRes.currentGraphics = view;
 
             surface.viewArea = view;

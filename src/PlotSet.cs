@@ -58,6 +58,7 @@ namespace renvofen.micaps3
             property.日变温 = this.checkBox18.Checked;
             property.日变压 = this.checkBox19.Checked;
             property.强天气 = this.checkBox20.Checked;
+            GlobalRes.currentGraphics.Refresh();
         }
     }
 }

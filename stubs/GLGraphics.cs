@@ -117,7 +117,7 @@ namespace basic.OPENGL
         private void drawCode(float x, float y, string code, float size, Color color)
         {
             PointF p = toPixel(x, y);
-            using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(size * 40, 6), GraphicsUnit.Pixel))
+            using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(size * 30, 6), GraphicsUnit.Pixel))
             using (Brush brush = new SolidBrush(opaque(color)))
             {
                 SizeF extent = graphics.MeasureString(code, font);

@@ -32,6 +32,12 @@ namespace Tests
             using (TestHost host = new TestHost())
             {
                 surfaceStat panel = open(host);
+                // Drawing again while the panel is open, as a paint of the view does, settles.
+                int paints = 0;
+                host.View.Paint += delegate { paints++; host.Draw(); };
+                host.View.Invalidate();
+                TestHost.Pump(() => false, 500);
+                Assert.InRange(paints, 1, 5);
                 Assert.Equal("全国", panel.comboBox2.SelectedItem);
                 Assert.Equal(new object[] { "全国", "北京", "黑龙江", "新疆", "上海", "广东", "四川", "西藏", "甘肃", "湖北", "云南" }, System.Linq.Enumerable.Cast<object>(panel.comboBox2.Items));
                 panel.radioButtonG21.Checked = true;

@@ -101,8 +101,16 @@ namespace renvofen.micaps3.panel
             // Temperature and dew point share the upper band, pressure has the lower one.
             this.drawBand(g, new RectangleF(50, top, width, height * 0.55f), 0, 1);
             this.drawBand(g, new RectangleF(50, top + height * 0.7f, width, height * 0.3f), 2);
+            // A time is written under its points where it does not run into the one before.
+            float written = float.MinValue;
             foreach (DateTime time in this.series.Keys)
-                g.DrawString(time.ToString("dd日HH时"), this.Font, Brushes.Black, this.xOf(time, 50, width) - 20, this.ClientSize.Height - 30);
+            {
+                float x = this.xOf(time, 50, width);
+                if (x - written < 60)
+                    continue;
+                g.DrawString(time.ToString("dd日HH时"), this.Font, Brushes.Black, x - 20, this.ClientSize.Height - 30);
+                written = x;
+            }
         }
 
         private float xOf(DateTime time, float left, float width)

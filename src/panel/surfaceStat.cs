@@ -25,6 +25,21 @@ namespace renvofen.micaps3.panel
         }
 
         /// <summary>
+        /// Draw sets TopLevel on every pass. Under Mono, setting it hides the form even when the
+        /// value stays the same, and the view then repaints without end; here, as under .NET, an
+        /// unchanged value does nothing.
+        /// </summary>
+        public new bool TopLevel
+        {
+            get { return base.TopLevel; }
+            set
+            {
+                if (base.TopLevel != value)
+                    base.TopLevel = value;
+            }
+        }
+
+        /// <summary>
         /// The limit typed in the panel; text that is no number reads as 0.
         /// </summary>
         public float getValueLimit()
