@@ -9,7 +9,7 @@ namespace renvofen.micaps3
 {
     public partial class C_Surface
     {
-        private static readonly char[] separators = { ' ', '\t' };
+        internal static readonly char[] separators = { ' ', '\t' };
 
         /// <summary>
         /// Reads a surface data file: the line "diamond 1 &lt;description&gt;", the line

@@ -25,7 +25,6 @@ namespace renvofen.micaps3.panel
         private static string folder;
         /// <summary>TT, TD and PPP of the station for each file time.</summary>
         internal SortedList<DateTime, float[]> series = new SortedList<DateTime, float[]>();
-        private static readonly char[] separators = { ' ', '\t' };
         private static readonly Color[] colors = { Color.Red, Color.Green, Color.Blue };
         private static readonly string[] names = { "温度", "露点", "气压" };
 
@@ -63,7 +62,7 @@ namespace renvofen.micaps3.panel
                     string line;
                     while ((line = reader.getNextLine(fileReader)) != null)
                     {
-                        string[] fields = line.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                        string[] fields = line.Split(C_Surface.separators, StringSplitOptions.RemoveEmptyEntries);
                         if (fields[0] == this.selectStation.ToString())
                         {
                             this.series[time] = Array.ConvertAll(new string[] { fields[19], fields[16], fields[8] }, s => Convert.ToSingle(s, System.Globalization.CultureInfo.InvariantCulture));
