@@ -262,14 +262,11 @@ namespace renvofen.micaps3
             oldproperty.E温度值 = property.E温度值;
             oldproperty.C露点值 = property.C露点值;
             oldproperty.D气压值 = property.D气压值;
-            // 日变压 is copied from D气压值, and Draw's comparison uses the same pairing. Both sides
-            // must change together, or the rebuild check will misfire.
-            oldproperty.日变压 = property.D气压值;
+            oldproperty.日变压 = property.日变压;
             oldproperty.日变温 = property.日变温;
-            // 低云量颜色 is copied from 低云高颜色, matching the comparison and copy in Draw.
-            oldproperty.低云量颜色 = property.低云高颜色;
+            oldproperty.低云量颜色 = property.低云量颜色;
             oldproperty.六小时降水颜色 = property.六小时降水颜色;
-            oldproperty.站号 = property.站号;
+            oldproperty.站号颜色 = property.站号颜色;
             oldproperty.低云高颜色 = property.低云高颜色;
             oldproperty.能见度颜色 = property.能见度颜色;
             oldproperty.温度值颜色 = property.温度值颜色;
@@ -706,8 +703,8 @@ namespace renvofen.micaps3
                         // including the final Flush.
                         return;
                     }
-                    // An empty directory would make this index -1.
-                    str = dirArr[dirArr.Length - 1];
+                    // An empty directory keeps the file on display.
+                    str = dirArr.Length > 0 ? dirArr[dirArr.Length - 1] : cb_filename;
                     // Reloads and notifies listeners only when the newest name differs from the
                     // file on display.
                     if (str != cb_filename)
@@ -838,7 +835,7 @@ namespace renvofen.micaps3
                 // A closed form cannot be shown again, so a new one is made.
                 if (this.sstat.IsDisposed)
                     this.sstat = new surfaceStat();
-                // Adds another handler on every Draw while 统计 is on.
+                this.sstat.disposePanel -= new UIPanel(this.HandleMessageFromPanel);
                 this.sstat.disposePanel += new UIPanel(this.HandleMessageFromPanel);
                 this.sstat.Visible = true;
                 if (GlobalRes.popFormDisplayAlone)
@@ -879,6 +876,7 @@ namespace renvofen.micaps3
                 }
                 if (!this.surp.Visible)
                 {
+                    this.surp.Dispose();
                     this.initSurpThressLine();
                     this.surp.needReReadData = true;
                 }
@@ -1032,17 +1030,16 @@ namespace renvofen.micaps3
             {
                 if (property.强天气)
                 {
-                    // A colour change deletes the cached 强天气 list so it is recorded again.
-                    // Afterwards the colours in property are copied back from oldproperty, not the
-                    // other way round.
+                    // A colour change deletes the cached 强天气 list so it is recorded again, and
+                    // oldproperty then takes the new colours.
                     if (property.现在天气颜色 != oldproperty.现在天气颜色 ||
                          property.过去天气现象2颜色 != oldproperty.过去天气现象2颜色 ||
                          property.过去天气现象1颜色 != oldproperty.过去天气现象1颜色)
                     {
                         DeleteList("强天气");
-                        property.现在天气颜色 = oldproperty.现在天气颜色;
-                        property.过去天气现象2颜色 = oldproperty.过去天气现象2颜色;
-                        property.过去天气现象1颜色 = oldproperty.过去天气现象1颜色;
+                        oldproperty.现在天气颜色 = property.现在天气颜色;
+                        oldproperty.过去天气现象2颜色 = property.过去天气现象2颜色;
+                        oldproperty.过去天气现象1颜色 = property.过去天气现象1颜色;
                     }
                     if (this.AddEntity("强天气", Color.Empty, true, true, true) != "")
                     {
@@ -1244,7 +1241,7 @@ namespace renvofen.micaps3
                 }
                 if (property.低云状)
                 {
-                    if (this.AddEntity("低云状", property.低云高颜色, true, true, true) != "")
+                    if (this.AddEntity("低云状", property.低云状颜色, true, true, true) != "")
                     {
                         for (int i = 0; i < this.totalStations; i++)
                         {
@@ -1283,8 +1280,8 @@ namespace renvofen.micaps3
                                 {
                                     PointF ptSrc = new PointF();
                                     int windcolor = property.风颜色.ToArgb();
-                                    ptSrc.X = xScreen;
-                                    ptSrc.Y = yScreen;
+                                    ptSrc.X = this.pNode[i].JD;
+                                    ptSrc.Y = this.pNode[i].WD;
 
                                     int ihemi;
                                     if (this.pNode[i].WD >= 0)//北半球
@@ -1295,9 +1292,7 @@ namespace renvofen.micaps3
 
 
                                     float dir = this.pNode[i].DD;
-                                    // This path adds 90° before the north correction, while the
-                                    // direct-draw and flash paths add 180°.
-                                    dir += 90;
+                                    dir += 180;
                                     if (dir >= 360)
                                         dir = dir - 360;
                                     dir = (float)(dir * (3.1415927f / 180.0f));
@@ -1308,8 +1303,6 @@ namespace renvofen.micaps3
                                     // Overwrites xScreen, but the next station recomputes it
                                     // before use.
                                     xScreen = -9999999;
-                                    // This path hands already-projected screen coordinates to
-                                    // MemTY, which expects lon/lat in the other paths.
                                     map.MemTY(ptSrc.X, ptSrc.Y, ref a1, ref a2);
                                     X1 = ptSrc.X;
                                     Y1 = ptSrc.Y - 1;
@@ -1320,9 +1313,9 @@ namespace renvofen.micaps3
                                         dir = (float)(dir - rotateW);
                                     }
                                     if (ptSrc.Y > 0)
-                                        pDC.ShowWind((float)this.pNode[i].FF, ptSrc.X, ptSrc.Y, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, true);
+                                        pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, true);
                                     else
-                                        pDC.ShowWind((float)this.pNode[i].FF, ptSrc.X, ptSrc.Y, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, false);
+                                        pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, false);
                                 }
 
                             }
@@ -1345,11 +1338,13 @@ namespace renvofen.micaps3
                     oldproperty.E温度值 != property.E温度值 ||
                     oldproperty.C露点值 != property.C露点值 ||
                     oldproperty.D气压值 != property.D气压值 ||
-                    oldproperty.日变压 != property.D气压值 ||
+                    oldproperty.日变压 != property.日变压 ||
                     oldproperty.日变温 != property.日变温 ||
-                    oldproperty.低云量颜色 != property.低云高颜色 ||
+                    oldproperty.低云量颜色 != property.低云量颜色 ||
                    oldproperty.六小时降水颜色 != property.六小时降水颜色 ||
-                   oldproperty.站号 != property.站号 ||
+                   oldproperty.站号颜色 != property.站号颜色 ||
+                   oldproperty.变压值 != property.变压值 ||
+                   oldproperty.变压值颜色 != property.变压值颜色 ||
                    oldproperty.低云高颜色 != property.低云高颜色 ||
                    oldproperty.能见度颜色 != property.能见度颜色 ||
                    oldproperty.温度值颜色 != property.温度值颜色 ||
@@ -1368,11 +1363,13 @@ namespace renvofen.micaps3
                     oldproperty.E温度值 = property.E温度值;
                     oldproperty.C露点值 = property.C露点值;
                     oldproperty.D气压值 = property.D气压值;
-                    oldproperty.日变压 = property.D气压值;
+                    oldproperty.日变压 = property.日变压;
                     oldproperty.日变温 = property.日变温;
-                    oldproperty.低云量颜色 = property.低云高颜色;
+                    oldproperty.低云量颜色 = property.低云量颜色;
                     oldproperty.六小时降水颜色 = property.六小时降水颜色;
-                    oldproperty.站号 = property.站号;
+                    oldproperty.站号颜色 = property.站号颜色;
+                    oldproperty.变压值 = property.变压值;
+                    oldproperty.变压值颜色 = property.变压值颜色;
                     oldproperty.低云高颜色 = property.低云高颜色;
                     oldproperty.能见度颜色 = property.能见度颜色;
                     oldproperty.温度值颜色 = property.温度值颜色;

@@ -17,6 +17,10 @@ namespace Tests
             {
                 Assert.Equal("地面图 26年04月15日08时地面填图", host.Layer.Description());
                 Assert.Equal(stations, host.Texts(C_Surface.property.站号颜色));
+                // Recorded into display lists (at a scale of 0), the barbs stand and point as when drawn directly.
+                string[] barbs = host.Draw().Where(c => c.Method == "ShowWind").Select(c => c.X + " " + c.Y + " " + c.Text).ToArray();
+                host.Map.ScalefX = 0;
+                Assert.Equal(barbs, host.Draw().Where(c => c.Method == "ShowWind").Select(c => c.X + " " + c.Y + " " + c.Text));
             }
         }
 

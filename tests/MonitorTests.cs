@@ -46,6 +46,11 @@ namespace Tests
                 Assert.Equal("地面图 26年04月15日08时地面填图", host.Layer.Description());
                 changed = null;
                 Assert.False(TestHost.Pump(() => changed != null, 1500));
+                // An emptied data folder keeps the file on display.
+                foreach (string file in Directory.GetFiles(host.DataDir))
+                    File.Delete(file);
+                Assert.False(TestHost.Pump(() => changed != null, 1500));
+                Assert.Equal("地面图 26年04月15日08时地面填图", host.Layer.Description());
             }
         }
     }

@@ -42,6 +42,11 @@ namespace Tests
             add("ShowNumber", text, x, y, color);
         }
 
+        public override void ShowWind(float speed, float x, float y, float sx, float sy, Color color, float angle, bool north)
+        {
+            add("ShowWind", angle.ToString(), x, y, color);
+        }
+
         public override void DrawWeather(float x, float y, int code, float size, Color color, int width)
         {
             add("DrawWeather", code.ToString(), x, y, color);
