@@ -225,10 +225,6 @@ namespace renvofen.micaps3
             monitorTimer.Tick += new EventHandler(monitorTimer_tick);
         }
         
-        ~C_Surface()
-        {
-
-        }
         /// <summary>
         /// Stops the flash/refresh timer so that no tick runs against a view that is being torn
         /// down.
@@ -502,15 +498,8 @@ namespace renvofen.micaps3
             GLGraphics g = ((C_View)this.viewArea).glControl.GetGraphic();
             String str_Value;
             int densityE = 2;
-            int densityW = -2;
             
             float fLenN = 0.12f;
-
-            float fSize1 = 0.13f;
-            float fSize2 = 1.8f;
-
-            int yLenN = 10, xLenN = 10;
-
 
             float yScreen, xScreen;
 
@@ -583,17 +572,10 @@ namespace renvofen.micaps3
                     && this.pNode[i].DD != NO_DATA2 && this.pNode[i].FF != 0 && this.pNode[i].FF >= (double)(property.监测值大风 > 12 ? 32.6 : windProgressiontable[(int)property.监测值大风]))
                 {
 
-                    int windcolor = this.changeColor(this.timerOrder, 2).ToArgb();
                     PointF ptSrc = new PointF();
                     ptSrc.X = this.pNode[i].JD;
                     ptSrc.Y = this.pNode[i].WD;
 
-                    int ihemi;
-                    if (this.pNode[i].WD >= 0)//北半球
-                        ihemi = 0;
-                    else//南半球
-                        ihemi = 1;
-                    
                     // Adding 180° turns the reported direction around for the barb; values that
                     // reach 360 or more wrap back by 360.
                     float dir = this.pNode[i].DD;
@@ -903,8 +885,6 @@ namespace renvofen.micaps3
                 this.sumRefreashTime = 0;
             }
 
-            int density1;
-
             float fLen;
             float fLenN = 0.12f;
             // 0.12 × 80 = 9.6 pixels for the station cell; fHalfLen is 4.8.
@@ -913,13 +893,9 @@ namespace renvofen.micaps3
 
             float fSize1 = 0.15f;
             float fSize2 = 0.13f;
-            float fSize3 = 1.8f;
-
-            int yLenN = 6;
-            int xLenN = 3;
             float yLen;
             int xLen;
-            int yLen2, xLen2, yLen3;
+            int yLen3;
             int density;
             int xyLen;
             string str_Value;
@@ -943,14 +919,6 @@ namespace renvofen.micaps3
             xLen = yLen3 / 2;
 
             density = 2;
-            density1 = -2;
-
-
-            int xLen7 = 2 * density1;
-
-
-            yLen2 = 10;
-            xLen2 = 10;
 
             float xScreen = 0;
             float yScreen = 0;
@@ -960,21 +928,6 @@ namespace renvofen.micaps3
             float yScreen3;
 
 
-            float startLon = base.Map.StartLon;
-            float startLat = base.Map.StartLat;
-            float endLon = base.Map.EndLon;
-            float endLat = base.Map.EndLat;
-            float x1 = startLon;
-            float x2 = endLon;
-            // Maps crossing the 180° meridian are split: x2 is moved into the -180..180 range and
-            // x1 starts at -180.
-            if (endLon > 180)
-            {
-                x2 = endLon - 360;
-                x1 = -180;
-                endLon = 180;
-            }
-            char[] digits = new char[20];
             int[] clevs = new int[50];
             int[] cDisLevs = new int[50];
             // 自动分级比例 is a list: first the number of values, then pairs of (display level, scale).
@@ -999,7 +952,6 @@ namespace renvofen.micaps3
                     clevs[levIntervals] = int.MaxValue;
                 }
             }
-            int showStationWithLeve = 0;
             // 100 is the level cap when 分级显示 is off. Stations with LEV above the cap are skipped
             // everywhere below.
             int deLevelValue = 100;
@@ -1279,30 +1231,16 @@ namespace renvofen.micaps3
                                 if (this.pNode[i].FF != NO_DATA && this.pNode[i].DD != NO_DATA && this.pNode[i].FF != NO_DATA2 && this.pNode[i].DD != NO_DATA2 && this.pNode[i].FF != 0)
                                 {
                                     PointF ptSrc = new PointF();
-                                    int windcolor = property.风颜色.ToArgb();
                                     ptSrc.X = this.pNode[i].JD;
                                     ptSrc.Y = this.pNode[i].WD;
-
-                                    int ihemi;
-                                    if (this.pNode[i].WD >= 0)//北半球
-                                        ihemi = 0;
-                                    else//南半球
-                                        ihemi = 1;
-
-
 
                                     float dir = this.pNode[i].DD;
                                     dir += 180;
                                     if (dir >= 360)
                                         dir = dir - 360;
                                     dir = (float)(dir * (3.1415927f / 180.0f));
-                                    float X, Y, X1, Y1;
+                                    float X1, Y1;
                                     float a1 = 0, a2 = 0;
-                                    X = ptSrc.X;
-                                    Y = ptSrc.Y;
-                                    // Overwrites xScreen, but the next station recomputes it
-                                    // before use.
-                                    xScreen = -9999999;
                                     map.MemTY(ptSrc.X, ptSrc.Y, ref a1, ref a2);
                                     X1 = ptSrc.X;
                                     Y1 = ptSrc.Y - 1;
@@ -1326,7 +1264,6 @@ namespace renvofen.micaps3
 
                 xyLen = 8;
 
-                bool redraw = false;
                 // Any change to a value or colour that is drawn as text invalidates the shared
                 // "Surface字" list. The list is then rebuilt and the snapshot refreshed in the same
                 // pass.
@@ -1725,16 +1662,8 @@ namespace renvofen.micaps3
                                 this.pNode[i].FF != NO_DATA2 && this.pNode[i].DD != NO_DATA2 && this.pNode[i].FF != 0)
                             {
                                 PointF ptSrc = new PointF();
-                                int windcolor = property.风颜色.ToArgb();
                                 ptSrc.X = this.pNode[i].JD;
                                 ptSrc.Y = this.pNode[i].WD;
-
-                                int ihemi;
-                                if (this.pNode[i].WD >= 0)//北半球
-                                    ihemi = 0;
-                                else//南半球
-                                    ihemi = 1;
-
 
                                 float dir = this.pNode[i].DD;
                                 dir += 180;
@@ -1972,16 +1901,8 @@ namespace renvofen.micaps3
                                 this.pNode[i].FF != NO_DATA2 && this.pNode[i].DD != NO_DATA2 && this.pNode[i].FF != 0)
                             {
                                 PointF ptSrc = new PointF();
-                                int windcolor = property.风颜色.ToArgb();
                                 ptSrc.X = this.pNode[i].JD;
                                 ptSrc.Y = this.pNode[i].WD;
-
-                                int ihemi;
-                                if (this.pNode[i].WD >= 0)//北半球
-                                    ihemi = 0;
-                                else//南半球
-                                    ihemi = 1;
-
 
                                 float dir = this.pNode[i].DD;
                                 dir += 180;
