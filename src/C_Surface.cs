@@ -540,8 +540,8 @@ namespace renvofen.micaps3
                 {
                     float temp = this.pNode[i].TT;
                     str_Value = temp.ToString();
-                    xScreen = screenx + (float)(-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
-                    yScreen = screeny - (float)(-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
+                    xScreen = screenx + (-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
+                    yScreen = screeny - (-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
 
                 }
@@ -549,8 +549,8 @@ namespace renvofen.micaps3
                 {
                     float temp = this.pNode[i].TT;
                     str_Value = temp.ToString();
-                    xScreen = screenx + (float)(-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
-                    yScreen = screeny - (float)(-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
+                    xScreen = screenx + (-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
+                    yScreen = screeny - (-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
                 }
                 if (property.显示降水 && this.pNode[i].R6 != NO_DATA && this.pNode[i].R6 != 9999 && this.pNode[i].R6 >= property.监测值降水)
@@ -569,7 +569,7 @@ namespace renvofen.micaps3
                 // FF of 0 is calm and draws no barb. The threshold is looked up from
                 // windProgressiontable by level; levels above 12 use 32.6 directly.
                 if (property.显示大风 && this.pNode[i].FF != NO_DATA && this.pNode[i].DD != NO_DATA && this.pNode[i].FF != NO_DATA2
-                    && this.pNode[i].DD != NO_DATA2 && this.pNode[i].FF != 0 && this.pNode[i].FF >= (double)(property.监测值大风 > 12 ? 32.6 : windProgressiontable[(int)property.监测值大风]))
+                    && this.pNode[i].DD != NO_DATA2 && this.pNode[i].FF != 0 && this.pNode[i].FF >= (property.监测值大风 > 12 ? 32.6 : windProgressiontable[(int)property.监测值大风]))
                 {
 
                     PointF ptSrc = new PointF();
@@ -582,7 +582,7 @@ namespace renvofen.micaps3
                     dir += 180;
                     if (dir >= 360)
                         dir = dir - 360;
-                    dir = (float)(dir * (3.1415927f / 180.0f));
+                    dir = dir * (3.1415927f / 180.0f);
 
                     float a1 = 0, a2 = 0;
                     float X, Y;
@@ -601,9 +601,9 @@ namespace renvofen.micaps3
                     // The last argument tells ShowWind whether the station is north of the equator
                     // (Y > 0).
                     if(ptSrc.Y > 0)
-                        dc.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, this.changeColor(this.timerOrder, 2), 360f - dir * 180 / 3.1415927f, true);
+                        dc.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, this.changeColor(this.timerOrder, 2), 360f - dir * 180 / 3.1415927f, true);
                     else
-                        dc.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, this.changeColor(this.timerOrder, 2), 360f - dir * 180 / 3.1415927f, false);
+                        dc.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, this.changeColor(this.timerOrder, 2), 360f - dir * 180 / 3.1415927f, false);
                 }
                 if (property.显示强天气)
                 {
@@ -630,8 +630,8 @@ namespace renvofen.micaps3
                         {
                             if (this.pNode[i].WI2 != NO_DATA && this.pNode[i].WI2 != NO_DATA2 && (this.pNode[i].WI2 >= 8 || this.pNode[i].WI2 == 9))
                             {
-                                xScreen = screenx + (float)(d_xLen + d_yLen) / base.Map.ScalefX;
-                                yScreen = screeny - (float)(d_xLen) / base.Map.ScalefX;
+                                xScreen = screenx + (d_xLen + d_yLen) / base.Map.ScalefX;
+                                yScreen = screeny - (d_xLen) / base.Map.ScalefX;
                                 dc.DrawWeatherI(xScreen, yScreen, this.pNode[i].WI2, 0.13f * property.符号大小, this.changeColor(this.timerOrder, 5), 1);
                             }
                         }
@@ -645,8 +645,8 @@ namespace renvofen.micaps3
                     if (this.pNode[i].WW != NO_DATA && this.pNode[i].WW != NO_DATA2 && ((this.pNode[i].WW >= 6 && this.pNode[i].WW <= 9) || (this.pNode[i].WW >= 30 && this.pNode[i].WW <= 35)))
                     {
 
-                        xScreen = screenx + (float)(d_xLen + d_yLen - 40) / base.Map.ScalefX;
-                        yScreen = screeny - (float)(-d_xLen - d_yLen + 16) / base.Map.ScalefX;
+                        xScreen = screenx + (d_xLen + d_yLen - 40) / base.Map.ScalefX;
+                        yScreen = screeny - (-d_xLen - d_yLen + 16) / base.Map.ScalefX;
                         dc.DrawWeather(xScreen, yScreen, this.pNode[i].WW, 0.13f * property.符号大小, this.changeColor(this.timerOrder, 3), 1);
                     }
 
@@ -738,7 +738,7 @@ namespace renvofen.micaps3
             else
             {
                 this.surp.TopLevel = false;
-                this.surp.Parent = (Control)this.map.ViewWidget;
+                this.surp.Parent = this.map.ViewWidget;
                 this.surp.Visible = true;
                 this.surp.BringToFront();
             }
@@ -1238,7 +1238,7 @@ namespace renvofen.micaps3
                                     dir += 180;
                                     if (dir >= 360)
                                         dir = dir - 360;
-                                    dir = (float)(dir * (3.1415927f / 180.0f));
+                                    dir = dir * (3.1415927f / 180.0f);
                                     float X1, Y1;
                                     float a1 = 0, a2 = 0;
                                     map.MemTY(ptSrc.X, ptSrc.Y, ref a1, ref a2);
@@ -1251,9 +1251,9 @@ namespace renvofen.micaps3
                                         dir = (float)(dir - rotateW);
                                     }
                                     if (ptSrc.Y > 0)
-                                        pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, true);
+                                        pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, true);
                                     else
-                                        pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, false);
+                                        pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, Color.Empty, 360f - dir * 180 / 3.1415927f, false);
                                 }
 
                             }
@@ -1669,7 +1669,7 @@ namespace renvofen.micaps3
                                 dir += 180;
                                 if (dir >= 360)
                                     dir = dir - 360;
-                                dir = (float)(dir * (3.1415927f / 180.0f));
+                                dir = dir * (3.1415927f / 180.0f);
                                 float a1 = 0, a2 = 0;
                                 float X, Y;
                                 //在画北半球图形时（默认是北半球图形），角度不用转换
@@ -1684,14 +1684,14 @@ namespace renvofen.micaps3
                                     dir = (float)(dir - rotateW);
                                 }
                                 if (ptSrc.Y > 0)
-                                    pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, true);
+                                    pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, true);
                                 else
-                                    pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, false);
+                                    pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, false);
                             }
 
                             if (property.日变压 && pNode[i].P24 != NO_DATA && this.pNode[i].P24 != 9999)
                             {
-                                temp1 = (int)(this.pNode[i]).P24;
+                                temp1 = (int)this.pNode[i].P24;
                                 str_Value = temp1.ToString();
                                 xScreen1 = xScreen + (-xLen + fHalfLen + 20) / base.Map.ScalefX;
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen - 10) / base.Map.ScalefX;
@@ -1699,7 +1699,7 @@ namespace renvofen.micaps3
                             }
                             if (property.日变温 && pNode[i].T24 != NO_DATA && this.pNode[i].T24 != 9999)
                             {
-                                temp1 = (int)(this.pNode[i]).T24;
+                                temp1 = (int)this.pNode[i].T24;
                                 str_Value = temp1.ToString();
                                 xScreen1 = xScreen + (-xLen - fHalfLen - 1) / base.Map.ScalefX;
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen - 10) / base.Map.ScalefX;
@@ -1908,7 +1908,7 @@ namespace renvofen.micaps3
                                 dir += 180;
                                 if (dir >= 360)
                                     dir = dir - 360;
-                                dir = (float)(dir * (3.1415927f / 180.0f));
+                                dir = dir * (3.1415927f / 180.0f);
                                 float X1, Y1;
                                 float a1 = 0, a2 = 0;
                                 map.MemTY(ptSrc.X, ptSrc.Y, ref a1, ref a2);
@@ -1921,14 +1921,14 @@ namespace renvofen.micaps3
                                     dir = (float)(dir - rotateW);
                                 }
                                 if (ptSrc.Y > 0)
-                                    pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, true);
+                                    pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, true);
                                 else
-                                    pDC.ShowWind((float)this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, false);
+                                    pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, false);
                             }
 
                             if (property.日变压 && pNode[i].P24 != NO_DATA && this.pNode[i].P24 != 9999)
                             {
-                                temp1 = (int)(this.pNode[i]).P24;
+                                temp1 = (int)this.pNode[i].P24;
                                 str_Value = temp1.ToString();
                                 xScreen1 = xScreen + (-xLen + fHalfLen + 20) / base.Map.ScalefX;
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen - 10) / base.Map.ScalefX;
@@ -1936,7 +1936,7 @@ namespace renvofen.micaps3
                             }
                             if (property.日变温 && pNode[i].T24 != NO_DATA && this.pNode[i].T24 != 9999)
                             {
-                                temp1 = (int)(this.pNode[i]).T24;
+                                temp1 = (int)this.pNode[i].T24;
                                 str_Value = temp1.ToString();
                                 xScreen1 = xScreen + (-xLen - fHalfLen - 1) / base.Map.ScalefX;
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen - 10) / base.Map.ScalefX;
@@ -2009,7 +2009,7 @@ namespace renvofen.micaps3
             // "-9999" means no station was hit. In that case the panel is left unchanged.
             string selectedstation = "-9999";
             float lon1 = 0, lat1 = 0;
-            this.map.RevScrTY((float)x, (float)y, ref lon1, ref lat1);
+            this.map.RevScrTY(x, y, ref lon1, ref lat1);
             if (this.surp.Visible)
             {
                 for (int i = 0; i < this.totalStations; i++)
