@@ -171,9 +171,8 @@ namespace renvofen.micaps3
         public override DateTime getDateTimeFromFilename(string filename, out DateTime basetime, out int fcstminutes)
         {
             DateTime dt = new DateTime(1, 1, 1, 0, 0, 0);
-            string fn = filename;
             // Keeps only the file name of the path.
-            fn = Path.GetFileName(fn);
+            string fn = Path.GetFileName(filename);
             basetime = DateTime.MinValue;
             fcstminutes = -1;
             if (fn.Length == 12)
@@ -538,8 +537,7 @@ namespace renvofen.micaps3
 
                 if (property.显示高温 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999 && this.pNode[i].TT >= property.监测值高温)
                 {
-                    float temp = this.pNode[i].TT;
-                    str_Value = temp.ToString();
+                    str_Value = this.pNode[i].TT.ToString();
                     xScreen = screenx + (-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
                     yScreen = screeny - (-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
@@ -547,20 +545,18 @@ namespace renvofen.micaps3
                 }
                 if (property.显示低温 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999 && this.pNode[i].TT <= property.监测值低温)
                 {
-                    float temp = this.pNode[i].TT;
-                    str_Value = temp.ToString();
+                    str_Value = this.pNode[i].TT.ToString();
                     xScreen = screenx + (-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
                     yScreen = screeny - (-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
                 }
                 if (property.显示降水 && this.pNode[i].R6 != NO_DATA && this.pNode[i].R6 != 9999 && this.pNode[i].R6 >= property.监测值降水)
                 {
-                    float temp = this.pNode[i].R6;
                     // 0.01 is the trace-precipitation marker and is shown as "T".
                     if (this.pNode[i].R6 == 0.01f)
                         str_Value = "T";
                     else
-                        str_Value = temp.ToString();
+                        str_Value = this.pNode[i].R6.ToString();
                     xScreen = screenx + (float)(d_xLen + d_yLen + 20.5) / base.Map.ScalefX;
                     yScreen = screeny - (float)(d_xLen + yLen2 + d_yLen4 + 2.5) / base.Map.ScalefX;
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
@@ -748,12 +744,12 @@ namespace renvofen.micaps3
 
             // A failed parse returns the year-1 value, which equals MinValue, so the pickers are
             // set only for parsable file names.
-            DateTime temp = this.getDateTimeFromFilename(this.cb_filename, out temp1DT, out fcst);
-            if (temp != DateTime.MinValue)
+            DateTime validTime = this.getDateTimeFromFilename(this.cb_filename, out temp1DT, out fcst);
+            if (validTime != DateTime.MinValue)
             {
-                this.surp.dateTimePicker2.Value = this.getDateTimeFromFilename(this.cb_filename, out temp1DT, out fcst);
+                this.surp.dateTimePicker2.Value = validTime;
                 // The panel's default range is the 72 hours ending at the data's valid time.
-                this.surp.dateTimePicker1.Value = this.getDateTimeFromFilename(this.cb_filename, out temp1DT, out fcst).AddHours(-72.0);
+                this.surp.dateTimePicker1.Value = validTime.AddHours(-72.0);
                 this.surp.dateTimePicker1.CustomFormat = "yyyy-MM-dd-HH";
                 this.surp.dateTimePicker2.CustomFormat = "yyyy-MM-dd-HH";
             }
@@ -1377,8 +1373,7 @@ namespace renvofen.micaps3
                         }
                         if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999)
                         {
-                            temp = this.pNode[i].TT;
-                            temp1 = (int)temp;
+                            temp1 = (int)this.pNode[i].TT;
                             str_Value = temp1.ToString("d");
                             xScreen1 = xScreen + (-fHalfLen + density - pDC.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
                             yScreen1 = yScreen - (-fHalfLen - yLen3 + xyLen) / base.Map.ScalefX;
@@ -1614,8 +1609,7 @@ namespace renvofen.micaps3
                             }
                             if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999)
                             {
-                                temp = this.pNode[i].TT;
-                                temp1 = (int)temp;
+                                temp1 = (int)this.pNode[i].TT;
                                 str_Value = temp1.ToString("d");
                                 xScreen1 = xScreen + (-fHalfLen + density - pDC.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 + xyLen - 7) / base.Map.ScalefX;
@@ -1853,8 +1847,7 @@ namespace renvofen.micaps3
                             }
                             if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999)
                             {
-                                temp = this.pNode[i].TT;
-                                temp1 = (int)temp;
+                                temp1 = (int)this.pNode[i].TT;
                                 str_Value = temp1.ToString("d");
                                 xScreen1 = xScreen + (-fHalfLen + density - pDC.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 + xyLen - 7) / base.Map.ScalefX;

@@ -94,8 +94,7 @@ namespace renvofen.micaps3
 			autoRefreashFile = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "自动更新", "")));
 			// Convert.ToInt32 throws FormatException on an empty or non-numeric interval, for
 			// example "" when the key is missing. It returns 0 only for a null string.
-			string gg = iniFile.ReadString("监视设置", "更新间隔", "");
-			autoRefreashFileTime = Convert.ToInt32(gg);
+			autoRefreashFileTime = Convert.ToInt32(iniFile.ReadString("监视设置", "更新间隔", ""));
 			levelDisplay = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("分级显示", "分级显示", "")));
 			levelDisplayAuto = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("分级显示", "自动分级显示", "")));
 			displayLevel = Convert.ToInt32(iniFile.ReadString("分级显示", "指定显示级别", ""));
@@ -625,8 +624,7 @@ namespace renvofen.micaps3
 				hide = value;
 				if (hide == true)
 				{
-					PlotSet tmpItem = new PlotSet();
-					tmpItem.ShowDialog();
+					new PlotSet().ShowDialog();
 					hide = false;
 				}
 			}
