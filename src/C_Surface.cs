@@ -58,7 +58,6 @@ namespace renvofen.micaps3
         protected static int z_order = 100;       // Micaps文件的图层在ZedGraph中的zOrder属性值
         /// <summary>
         /// Two missing-value markers are tested side by side: NO_DATA (999999) and NO_DATA2 (9999).
-        /// Float fields are compared to the literal 9999, and the int fields to NO_DATA2.
         /// </summary>
         protected const int NO_DATA = 999999;
         protected const int NO_DATA2 = 9999;
@@ -170,7 +169,7 @@ namespace renvofen.micaps3
         /// </summary>
         public override DateTime getDateTimeFromFilename(string filename, out DateTime basetime, out int fcstminutes)
         {
-            DateTime dt = new DateTime(1, 1, 1, 0, 0, 0);
+            DateTime dt = DateTime.MinValue;
             // Keeps only the file name of the path.
             string fn = Path.GetFileName(filename);
             basetime = DateTime.MinValue;
@@ -194,7 +193,7 @@ namespace renvofen.micaps3
                         if (mm > 0 && mm < 13)
                         {
                             // The day must be strictly less than mondays[mm]. When this fails,
-                            // basetime stays MinValue and dt stays year 1.
+                            // basetime and dt stay MinValue.
                             if (dd > 0 && dd < mondays[mm])
                             {
                                 dt = new DateTime(yy, mm, dd, hh, 0, 0);
@@ -214,7 +213,7 @@ namespace renvofen.micaps3
             this.DeadDateTime = DateTime.MinValue;
             // Enables every flag in bits 0–15 except DMFILL_VV (bit 1), plus DMFILL_CLHEIGHT (bit
             // 24): 0x1000000 + 0xFFFD = 16842749.
-            this.SelectFlag = (1 << 24) + 0xFFFD;
+            this.SelectFlag = DMFILL_CLHEIGHT + 0xFFFD;
             this.state = true;
             this.RegisteredName = "RENVOFEN_MICAPS3_SURFACE";
             // Interval between successive data times, in minutes.
@@ -339,11 +338,11 @@ namespace renvofen.micaps3
                     {
                         // Missing values are stored as 9999 and would otherwise pass a ≥ test, so
                         // they are excluded explicitly.
-                        if (this.sstat.radioButton1.Checked && this.pNode[i].R6 >= limit && pNode[i].R6 != 9999)
+                        if (this.sstat.radioButton1.Checked && this.pNode[i].R6 >= limit && pNode[i].R6 != NO_DATA2)
                         {
                             result++;
                         }
-                        if (this.sstat.radioButton2.Checked && this.pNode[i].TT >= limit && pNode[i].TT != 9999)
+                        if (this.sstat.radioButton2.Checked && this.pNode[i].TT >= limit && pNode[i].TT != NO_DATA2)
                         {
                             result++;
                         }
@@ -351,7 +350,7 @@ namespace renvofen.micaps3
                         {
                             result++;
                         }
-                        if (this.sstat.radioButton4.Checked && this.pNode[i].VV >= limit && pNode[i].VV != 9999)
+                        if (this.sstat.radioButton4.Checked && this.pNode[i].VV >= limit && pNode[i].VV != NO_DATA2)
                         {
                             result++;
                         }
@@ -370,11 +369,11 @@ namespace renvofen.micaps3
                     {
                         // Exact float equality. Only values that equal the limit after float
                         // conversion are counted.
-                        if (this.sstat.radioButton1.Checked && this.pNode[i].R6 == limit && pNode[i].R6 != 9999)
+                        if (this.sstat.radioButton1.Checked && this.pNode[i].R6 == limit && pNode[i].R6 != NO_DATA2)
                         {
                             result++;
                         }
-                        if (this.sstat.radioButton2.Checked && this.pNode[i].TT == limit && pNode[i].TT != 9999)
+                        if (this.sstat.radioButton2.Checked && this.pNode[i].TT == limit && pNode[i].TT != NO_DATA2)
                         {
                             result++;
                         }
@@ -382,7 +381,7 @@ namespace renvofen.micaps3
                         {
                             result++;
                         }
-                        if (this.sstat.radioButton4.Checked && this.pNode[i].VV == limit && pNode[i].VV != 9999)
+                        if (this.sstat.radioButton4.Checked && this.pNode[i].VV == limit && pNode[i].VV != NO_DATA2)
                         {
                             result++;
                         }
@@ -399,11 +398,11 @@ namespace renvofen.micaps3
                 {
                     if (this.pNode[i].province == provincename || (provincename == "全国" && this.pNode[i].province != "外国"))
                     {
-                        if (this.sstat.radioButton1.Checked && this.pNode[i].R6 <= limit && pNode[i].R6 != 9999)
+                        if (this.sstat.radioButton1.Checked && this.pNode[i].R6 <= limit && pNode[i].R6 != NO_DATA2)
                         {
                             result++;
                         }
-                        if (this.sstat.radioButton2.Checked && this.pNode[i].TT <= limit && pNode[i].TT != 9999)
+                        if (this.sstat.radioButton2.Checked && this.pNode[i].TT <= limit && pNode[i].TT != NO_DATA2)
                         {
                             result++;
                         }
@@ -411,7 +410,7 @@ namespace renvofen.micaps3
                         {
                             result++;
                         }
-                        if (this.sstat.radioButton4.Checked && this.pNode[i].VV <= limit && pNode[i].VV != 9999)
+                        if (this.sstat.radioButton4.Checked && this.pNode[i].VV <= limit && pNode[i].VV != NO_DATA2)
                         {
                             result++;
                         }
@@ -535,7 +534,7 @@ namespace renvofen.micaps3
                 base.Map.MemTY(this.pNode[i].JD, this.pNode[i].WD, ref screenx, ref screeny);
 
 
-                if (property.显示高温 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999 && this.pNode[i].TT >= property.监测值高温)
+                if (property.显示高温 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != NO_DATA2 && this.pNode[i].TT >= property.监测值高温)
                 {
                     str_Value = this.pNode[i].TT.ToString();
                     xScreen = screenx + (-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
@@ -543,14 +542,14 @@ namespace renvofen.micaps3
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
 
                 }
-                if (property.显示低温 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999 && this.pNode[i].TT <= property.监测值低温)
+                if (property.显示低温 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != NO_DATA2 && this.pNode[i].TT <= property.监测值低温)
                 {
                     str_Value = this.pNode[i].TT.ToString();
                     xScreen = screenx + (-d_xLen + densityE - dc.MeasureString(str_Value, property.字体字号).Width) / base.Map.ScalefX;
                     yScreen = screeny - (-d_xLen - yLen2 + d_yLen4 - 7) / base.Map.ScalefX;
                     dc.ShowNumber(str_Value, xScreen, yScreen, property.字体字号.Size / 11f, property.字体字号.Size / 11f, this.changeColor(this.timerOrder, 1), this.changeColor(this.timerOrder, 1), 1f);
                 }
-                if (property.显示降水 && this.pNode[i].R6 != NO_DATA && this.pNode[i].R6 != 9999 && this.pNode[i].R6 >= property.监测值降水)
+                if (property.显示降水 && this.pNode[i].R6 != NO_DATA && this.pNode[i].R6 != NO_DATA2 && this.pNode[i].R6 >= property.监测值降水)
                 {
                     // 0.01 is the trace-precipitation marker and is shown as "T".
                     if (this.pNode[i].R6 == 0.01f)
@@ -742,8 +741,7 @@ namespace renvofen.micaps3
             DateTime temp1DT;
             int fcst;
 
-            // A failed parse returns the year-1 value, which equals MinValue, so the pickers are
-            // set only for parsable file names.
+            // A failed parse returns MinValue, so the pickers are set only for parsable file names.
             DateTime validTime = this.getDateTimeFromFilename(this.cb_filename, out temp1DT, out fcst);
             if (validTime != DateTime.MinValue)
             {
@@ -1358,7 +1356,7 @@ namespace renvofen.micaps3
                             // Integer division by 100. Example: H 2500 is shown as 25.
                             pDC.ShowNumber((this.pNode[i].H / 100).ToString("d"), xScreen1, yScreen1, 1f, 1f, property.低云高颜色, property.低云高颜色, 1f);
                         }
-                        if (property.能见度 && this.pNode[i].VV != NO_DATA && this.pNode[i].VV != 9999)
+                        if (property.能见度 && this.pNode[i].VV != NO_DATA && this.pNode[i].VV != NO_DATA2)
                         {
                             // Visibility of 5 or more is shown as a truncated integer. Values
                             // below 5 keep two decimals through the "f" format, for example 0.8 →
@@ -1371,7 +1369,7 @@ namespace renvofen.micaps3
                             yScreen1 = yScreen - (fHalfLen + yLen3 + xyLen) / base.Map.ScalefX;
                             pDC.ShowNumber(str_Value, xScreen1, yScreen1, 1f, 1f, property.能见度颜色, property.能见度颜色, 1f);
                         }
-                        if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999)
+                        if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != NO_DATA2)
                         {
                             temp1 = (int)this.pNode[i].TT;
                             str_Value = temp1.ToString("d");
@@ -1379,7 +1377,7 @@ namespace renvofen.micaps3
                             yScreen1 = yScreen - (-fHalfLen - yLen3 + xyLen) / base.Map.ScalefX;
                             pDC.ShowNumber(str_Value, xScreen1, yScreen1, 1f, 1f, property.温度值颜色, property.温度值颜色, 1f);
                         }
-                        if (property.C露点值 && this.pNode[i].TD != NO_DATA && this.pNode[i].TD != 9999)
+                        if (property.C露点值 && this.pNode[i].TD != NO_DATA && this.pNode[i].TD != NO_DATA2)
                         {
                             // Rounds half up for positive values. Negative values use -0.4 and
                             // then truncate toward zero. Examples: 12.6 → 13, -3.7 → -4, -3.5 →
@@ -1394,7 +1392,7 @@ namespace renvofen.micaps3
                             yScreen1 = yScreen + (-fHalfLen - xyLen) / base.Map.ScalefX;
                             pDC.ShowNumber(str_Value, xScreen1, yScreen1, 1f, 1f, property.露点值颜色, property.露点值颜色, 1f);
                         }
-                        if (property.D气压值 && this.pNode[i].PPP != NO_DATA && this.pNode[i].PPP != 9999)
+                        if (property.D气压值 && this.pNode[i].PPP != NO_DATA && this.pNode[i].PPP != NO_DATA2)
                         {
                             // Above 1000 hPa, the tenths after 1000 are shown: 1013.25 → 133.
                             // Below 500 the value is truncated. Between 500 and 1000 it is rounded
@@ -1409,7 +1407,7 @@ namespace renvofen.micaps3
                             yScreen1 = yScreen - (-fHalfLen - yLen3 + xyLen) / base.Map.ScalefX;
                             pDC.ShowNumber(str_Value, xScreen1, yScreen1, 1f, 1f, property.气压值颜色, property.气压值颜色, 1f);
                         }
-                        if (property.变压值 && this.pNode[i].P3 != NO_DATA && this.pNode[i].P3 != 9999)
+                        if (property.变压值 && this.pNode[i].P3 != NO_DATA && this.pNode[i].P3 != NO_DATA2)
                         {
                             temp1 = (int)this.pNode[i].P3;
                             str_Value = temp1.ToString();
@@ -1417,7 +1415,7 @@ namespace renvofen.micaps3
                             yScreen1 = yScreen + (fHalfLen - xyLen) / base.Map.ScalefX;
                             pDC.ShowNumber(str_Value, xScreen1, yScreen1, 1f, 1f, property.变压值颜色, property.变压值颜色, 1f);
                         }
-                        if (property.日变压 && this.pNode[i].P24 != NO_DATA && this.pNode[i].P24 != 9999)
+                        if (property.日变压 && this.pNode[i].P24 != NO_DATA && this.pNode[i].P24 != NO_DATA2)
                         {
                             temp1 = (int)this.pNode[i].P24;
                             str_Value = temp1.ToString();
@@ -1425,7 +1423,7 @@ namespace renvofen.micaps3
                             yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen) / base.Map.ScalefX;
                             pDC.ShowNumber(str_Value, xScreen1, yScreen1, 1f, 1f, property.日变压颜色, property.日变压颜色, 1f);
                         }
-                        if (property.日变温 && this.pNode[i].T24 != NO_DATA && this.pNode[i].T24 != 9999)
+                        if (property.日变温 && this.pNode[i].T24 != NO_DATA && this.pNode[i].T24 != NO_DATA2)
                         {
                             temp1 = (int)this.pNode[i].T24;
                             str_Value = temp1.ToString();
@@ -1597,7 +1595,7 @@ namespace renvofen.micaps3
                                 yScreen1 = yScreen - (fHalfLen + yLen3 + xyLen + 3) / base.Map.ScalefX;
                                 pDC.ShowNumber((this.pNode[i].H / 100).ToString("d"), xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.低云高颜色, property.低云高颜色, 1f);
                             }
-                            if (property.能见度 && this.pNode[i].VV != NO_DATA && this.pNode[i].VV != 9999)
+                            if (property.能见度 && this.pNode[i].VV != NO_DATA && this.pNode[i].VV != NO_DATA2)
                             {
                                 if (this.pNode[i].VV >= 5)
                                     str_Value = ((Int32)this.pNode[i].VV).ToString("d");
@@ -1607,7 +1605,7 @@ namespace renvofen.micaps3
                                 yScreen1 = yScreen - (fHalfLen + yLen3 + xyLen + 4) / base.Map.ScalefX;
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.能见度颜色, property.能见度颜色, 1f);
                             }
-                            if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999)
+                            if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].TT;
                                 str_Value = temp1.ToString("d");
@@ -1616,7 +1614,7 @@ namespace renvofen.micaps3
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.温度值颜色, property.温度值颜色, 1f);
 
                             }
-                            if (property.C露点值 && this.pNode[i].TD != NO_DATA && this.pNode[i].TD != 9999)
+                            if (property.C露点值 && this.pNode[i].TD != NO_DATA && this.pNode[i].TD != NO_DATA2)
                             {
                                 if (this.pNode[i].TD >= 0)
                                     temp = this.pNode[i].TD + 0.5f;
@@ -1630,7 +1628,7 @@ namespace renvofen.micaps3
 
                             }
 
-                            if (property.D气压值 && this.pNode[i].PPP != NO_DATA && this.pNode[i].PPP != 9999)
+                            if (property.D气压值 && this.pNode[i].PPP != NO_DATA && this.pNode[i].PPP != NO_DATA2)
                             {
                                 if (this.pNode[i].PPP > 1000)
                                     str_Value = ((Int32)((this.pNode[i].PPP - 1000) * 10 + 0.5)).ToString("d");
@@ -1643,7 +1641,7 @@ namespace renvofen.micaps3
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.气压值颜色, property.气压值颜色, 1f);
 
                             }
-                            if (property.变压值 && this.pNode[i].P3 != NO_DATA && this.pNode[i].P3 != 9999)
+                            if (property.变压值 && this.pNode[i].P3 != NO_DATA && this.pNode[i].P3 != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].P3;
                                 str_Value = temp1.ToString();
@@ -1683,7 +1681,7 @@ namespace renvofen.micaps3
                                     pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, false);
                             }
 
-                            if (property.日变压 && pNode[i].P24 != NO_DATA && this.pNode[i].P24 != 9999)
+                            if (property.日变压 && pNode[i].P24 != NO_DATA && this.pNode[i].P24 != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].P24;
                                 str_Value = temp1.ToString();
@@ -1691,7 +1689,7 @@ namespace renvofen.micaps3
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen - 10) / base.Map.ScalefX;
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.日变压颜色, property.日变压颜色, 1f);
                             }
-                            if (property.日变温 && pNode[i].T24 != NO_DATA && this.pNode[i].T24 != 9999)
+                            if (property.日变温 && pNode[i].T24 != NO_DATA && this.pNode[i].T24 != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].T24;
                                 str_Value = temp1.ToString();
@@ -1835,7 +1833,7 @@ namespace renvofen.micaps3
                                 yScreen1 = yScreen - (fHalfLen + yLen3 + xyLen + 3) / base.Map.ScalefX;
                                 pDC.ShowNumber((this.pNode[i].H / 100).ToString("d"), xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.低云高颜色, property.低云高颜色, 1f);
                             }
-                            if (property.能见度 && this.pNode[i].VV != NO_DATA && this.pNode[i].VV != 9999)
+                            if (property.能见度 && this.pNode[i].VV != NO_DATA && this.pNode[i].VV != NO_DATA2)
                             {
                                 if (this.pNode[i].VV >= 5)
                                     str_Value = ((Int32)this.pNode[i].VV).ToString("d");
@@ -1845,7 +1843,7 @@ namespace renvofen.micaps3
                                 yScreen1 = yScreen - (fHalfLen + yLen3 + xyLen + 4) / base.Map.ScalefX;
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.能见度颜色, property.能见度颜色, 1f);
                             }
-                            if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != 9999)
+                            if (property.E温度值 && this.pNode[i].TT != NO_DATA && this.pNode[i].TT != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].TT;
                                 str_Value = temp1.ToString("d");
@@ -1854,7 +1852,7 @@ namespace renvofen.micaps3
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.温度值颜色, property.温度值颜色, 1f);
 
                             }
-                            if (property.C露点值 && this.pNode[i].TD != NO_DATA && this.pNode[i].TD != 9999)
+                            if (property.C露点值 && this.pNode[i].TD != NO_DATA && this.pNode[i].TD != NO_DATA2)
                             {
                                 if (this.pNode[i].TD >= 0)
                                     temp = this.pNode[i].TD + 0.5f;
@@ -1868,7 +1866,7 @@ namespace renvofen.micaps3
 
                             }
 
-                            if (property.D气压值 && this.pNode[i].PPP != NO_DATA && this.pNode[i].PPP != 9999)
+                            if (property.D气压值 && this.pNode[i].PPP != NO_DATA && this.pNode[i].PPP != NO_DATA2)
                             {
                                 if (this.pNode[i].PPP > 1000)
                                     str_Value = ((Int32)((this.pNode[i].PPP - 1000) * 10 + 0.5)).ToString("d");
@@ -1881,7 +1879,7 @@ namespace renvofen.micaps3
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.气压值颜色, property.气压值颜色, 1f);
 
                             }
-                            if (property.变压值 && this.pNode[i].P3 != NO_DATA && this.pNode[i].P3 != 9999)
+                            if (property.变压值 && this.pNode[i].P3 != NO_DATA && this.pNode[i].P3 != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].P3;
                                 str_Value = temp1.ToString();
@@ -1919,7 +1917,7 @@ namespace renvofen.micaps3
                                     pDC.ShowWind(this.pNode[i].FF, a1, a2, 1f, 1f, property.风颜色, 360f - dir * 180 / 3.1415927f, false);
                             }
 
-                            if (property.日变压 && pNode[i].P24 != NO_DATA && this.pNode[i].P24 != 9999)
+                            if (property.日变压 && pNode[i].P24 != NO_DATA && this.pNode[i].P24 != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].P24;
                                 str_Value = temp1.ToString();
@@ -1927,7 +1925,7 @@ namespace renvofen.micaps3
                                 yScreen1 = yScreen - (-fHalfLen - yLen3 - yLen3 + xyLen - 10) / base.Map.ScalefX;
                                 pDC.ShowNumber(str_Value, xScreen1, yScreen1, property.字体字号.Size / 11f, property.字体字号.Size / 11f, property.日变压颜色, property.日变压颜色, 1f);
                             }
-                            if (property.日变温 && pNode[i].T24 != NO_DATA && this.pNode[i].T24 != 9999)
+                            if (property.日变温 && pNode[i].T24 != NO_DATA && this.pNode[i].T24 != NO_DATA2)
                             {
                                 temp1 = (int)this.pNode[i].T24;
                                 str_Value = temp1.ToString();
