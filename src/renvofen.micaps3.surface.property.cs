@@ -1485,9 +1485,8 @@ namespace renvofen.micaps3
 					IniFile iniFile = new IniFile(dir + "\\surface.ini");
 					// Colours equal to one of these 23 entries are written by name, and any other
 					// colour is written as "A,R,G,B". The constructor reads both forms back
-					// through the Color TypeConverter. The loops below test i == 23 to find "not
-					// in the list", so adding or removing an entry means changing every 23 as
-					// well.
+					// through the Color TypeConverter. The loops below test i == clrarry.Length
+					// to find "not in the list".
 					Color[] clrarry = {
 										  Color.Black, Color.LightBlue, Color.Blue, Color.DarkBlue, Color.Brown,
 										  Color.DarkGreen, Color.Green, Color.LightGreen, Color.Lime, Color.Red,
@@ -1500,7 +1499,7 @@ namespace renvofen.micaps3
 					// one that converter can parse.
 					iniFile.WriteString("字体设置", "字体字号", "" + font.FontFamily.Name + "," + font.Size + "pt");
 					int i;
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (stationIDColor == clrarry[i])
 						{
@@ -1508,9 +1507,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "站号", "" + stationIDColor.A + "," + stationIDColor.R + "," + stationIDColor.G + "," + stationIDColor.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (tempcolor == clrarry[i])
 						{
@@ -1518,9 +1517,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "温度", "" + tempcolor.A + "," + tempcolor.R + "," + tempcolor.G + "," + tempcolor.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (windcolor == clrarry[i])
 						{
@@ -1528,9 +1527,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "风", "" + windcolor.A + "," + windcolor.R + "," + windcolor.G + "," + windcolor.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (tdcolor == clrarry[i])
 						{
@@ -1538,9 +1537,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "露点", "" + tdcolor.A + "," + tdcolor.R + "," + tdcolor.G + "," + tdcolor.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (presscolor == clrarry[i])
 						{
@@ -1548,9 +1547,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "气压", "" + presscolor.A + "," + presscolor.R + "," + presscolor.G + "," + presscolor.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (seesitecolor == clrarry[i])
 						{
@@ -1558,9 +1557,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "能见度", "" + seesitecolor.A + "," + seesitecolor.R + "," + seesitecolor.G + "," + seesitecolor.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (lowcloudheight == clrarry[i])
 						{
@@ -1568,9 +1567,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "低云高", "" + lowcloudheight.A + "," + lowcloudheight.R + "," + lowcloudheight.G + "," + lowcloudheight.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (lowcloudshape == clrarry[i])
 						{
@@ -1578,9 +1577,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "低云状", "" + lowcloudshape.A + "," + lowcloudshape.R + "," + lowcloudshape.G + "," + lowcloudshape.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (lowcloudnum == clrarry[i])
 						{
@@ -1588,9 +1587,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "低云量", "" + lowcloudnum.A + "," + lowcloudnum.R + "," + lowcloudnum.G + "," + lowcloudnum.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (middlecloudshape == clrarry[i])
 						{
@@ -1598,9 +1597,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "中云状", "" + middlecloudshape.A + "," + middlecloudshape.R + "," + middlecloudshape.G + "," + middlecloudshape.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (highcloudshape == clrarry[i])
 						{
@@ -1608,9 +1607,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "高云状", "" + highcloudshape.A + "," + highcloudshape.R + "," + highcloudshape.G + "," + highcloudshape.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (nowweather == clrarry[i])
 						{
@@ -1618,9 +1617,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "现在天气", "" + nowweather.A + "," + nowweather.R + "," + nowweather.G + "," + nowweather.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (pastweather1 == clrarry[i])
 						{
@@ -1628,9 +1627,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "过去天气1", "" + pastweather1.A + "," + pastweather1.R + "," + pastweather1.G + "," + pastweather1.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (pastweather2 == clrarry[i])
 						{
@@ -1638,9 +1637,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "过去天气2", "" + pastweather2.A + "," + pastweather2.R + "," + pastweather2.G + "," + pastweather2.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (totalcloudnum == clrarry[i])
 						{
@@ -1648,9 +1647,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "总云量", "" + totalcloudnum.A + "," + totalcloudnum.R + "," + totalcloudnum.G + "," + totalcloudnum.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (sixhourprecipation == clrarry[i])
 						{
@@ -1658,9 +1657,9 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "六小时雨量", "" + sixhourprecipation.A + "," + sixhourprecipation.R + "," + sixhourprecipation.G + "," + sixhourprecipation.B);
-					for (i = 0; i < 23; i++)
+					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (threehourpresschange == clrarry[i])
 						{
@@ -1668,7 +1667,7 @@ namespace renvofen.micaps3
 							break;
 						}
 					}
-					if (i == 23)
+					if (i == clrarry.Length)
 						iniFile.WriteString("颜色调整", "三小时变压", "" + threehourpresschange.A + "," + threehourpresschange.R + "," + threehourpresschange.G + "," + threehourpresschange.B);
 
 					//将状态保存
