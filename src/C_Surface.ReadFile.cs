@@ -79,7 +79,7 @@ namespace renvofen.micaps3
                         }
                         this.pNode = nodes.ToArray();
                         this.totalStations = this.pNode.Length;
-                        this.file_desription = words.Length > 2 ? words[2] : "";
+                        this.file_description = words.Length > 2 ? words[2] : "";
                         this.dataDT = dt;
                         this.filename = filename;
                         this.cb_filename = filename;

@@ -124,7 +124,7 @@ namespace renvofen.micaps3
         private int SelectFlag;
         private S_DM[] pNode;
         private int totalStations;
-        private string file_desription;
+        private string file_description;
         private float oldCenLon;
         private float oldCenLat;
 
@@ -139,7 +139,7 @@ namespace renvofen.micaps3
         /// </summary>
         System.Windows.Forms.Timer monitorTimer = new System.Windows.Forms.Timer();
         int timerOrder = 0;
-        int sumRefreashTime = 0;
+        int sumRefreshTime = 0;
         GLGraphics glGraphics = null;
         /// <summary>
         /// 1000 marks "no projection seen yet". The first Draw replaces it with the map's projType.
@@ -292,9 +292,9 @@ namespace renvofen.micaps3
         /// statistics panel; for either, closing it turns its property off so Draw does not reopen
         /// it. formID 2 asks for the count to be recomputed.
         /// </summary>
-        public void HandleMessageFromPanel(bool disposedPnael, int formID)
+        public void HandleMessageFromPanel(bool disposedPanel, int formID)
         {
-            if (disposedPnael)
+            if (disposedPanel)
             {
                 if (formID == 0)
                 {
@@ -450,7 +450,7 @@ namespace renvofen.micaps3
 
         public override string Description()
         {
-            return "地面图 " + this.file_desription;
+            return "地面图 " + this.file_description;
         }
         /// <summary>
         /// Picks one of five colours from (timerOrder + tip) mod 5. Each tick advances timerOrder,
@@ -655,8 +655,8 @@ namespace renvofen.micaps3
             // 500 ms.
             if (property.自动更新)
             {
-                this.sumRefreashTime += this.monitorTimer.Interval;
-                if (this.sumRefreashTime > property.更新时间 * 6000)
+                this.sumRefreshTime += this.monitorTimer.Interval;
+                if (this.sumRefreshTime > property.更新时间 * 6000)
                 {
                     // Looks in the directory of the current file. The newest file is taken to be
                     // the last name in ordinal sort order.
@@ -700,7 +700,7 @@ namespace renvofen.micaps3
                         }
                     }
                     // The counter restarts even when no new file was found.
-                    sumRefreashTime = 0;
+                    sumRefreshTime = 0;
                 }
             }
             map.ViewWidget.glControl.GetGraphic().Flush();
@@ -710,7 +710,7 @@ namespace renvofen.micaps3
         /// window: maximized on the second screen if one exists, otherwise placed in the primary
         /// screen's bottom-right corner. If not set, it is a child of the map view.
         /// </summary>
-        private void initSurpThressLine()
+        private void initSurpThreeLine()
         {
             this.surp = new SURP();
             this.surp.Location = new System.Drawing.Point(0, 0);
@@ -841,19 +841,19 @@ namespace renvofen.micaps3
                 {
                     // Only a panel created here, the first time, is given the file and the home
                     // station to load. Later re-creations only set needReReadData.
-                    this.initSurpThressLine();
+                    this.initSurpThreeLine();
                     this.surp.needReReadData = true;
                     this.surp.Initializebegin(cb_filename, GlobalRes.homeStationID);
                 }
                 if (this.surp.IsDisposed)
                 {
-                    this.initSurpThressLine();
+                    this.initSurpThreeLine();
                     this.surp.needReReadData = true;
                 }
                 if (!this.surp.Visible)
                 {
                     this.surp.Dispose();
-                    this.initSurpThressLine();
+                    this.initSurpThreeLine();
                     this.surp.needReReadData = true;
                 }
             }
@@ -863,20 +863,20 @@ namespace renvofen.micaps3
                     this.surp.Visible = false;
             }
 
-            // The timer runs while any flash alert or auto-update is on. sumRefreashTime is reset
+            // The timer runs while any flash alert or auto-update is on. sumRefreshTime is reset
             // on every Draw, so frequent redraws postpone the next reload check.
             if (property.显示大风 || property.显示高温 || property.显示强天气 || property.显示低温 || property.显示能见度相关天气
                 || property.显示降水 || property.自动更新)
             {
                 this.monitorTimer.Enabled = true;
                 this.monitorTimer.Start();
-                this.sumRefreashTime = 0;
+                this.sumRefreshTime = 0;
             }
             else
             {
                 this.monitorTimer.Stop();
                 this.monitorTimer.Enabled = false;
-                this.sumRefreashTime = 0;
+                this.sumRefreshTime = 0;
             }
 
             float fLen;

@@ -56,7 +56,7 @@ namespace renvofen.micaps3
 			nowweather = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "现在天气", "")));
 			pastweather1 = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "过去天气1", "")));
 			pastweather2 = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "过去天气2", "")));
-			sixhourprecipation = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "六小时雨量", "")));
+			sixhourprecipitation = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "六小时雨量", "")));
 
 			// Every ConvertFromString below parses a value with no fallback. The default passed
 			// for a missing key is "", so a missing or malformed key makes the constructor throw
@@ -77,24 +77,24 @@ namespace renvofen.micaps3
 			nowweatherappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "现在天气", "")));
 			pastweather1appear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "过去天气1", "")));
 			pastweather2appear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "过去天气2", "")));
-			sixhourprecipationappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "六小时雨量", "")));
-            severDisplay = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "强天气", "")));
+			sixhourprecipitationappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "六小时雨量", "")));
+            severeDisplay = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "强天气", "")));
             displayAll = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "显示所有", "")));
 			displayStrongWind= (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示大风", "")));
-			displayHighTemperator = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示高温", "")));
+			displayHighTemperature = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示高温", "")));
 			displayBadWeather = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示强天气", "")));
 			symbolSize = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "符号大小", "")));
 			displaySandStorm = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示能见度相关天气", "")));
-			displayLowTemperator = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示低温", "")));
+			displayLowTemperature = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示低温", "")));
 			displayRain = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "显示降水", "")));
 			highTempValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "高温监测值", "")));
 			lowTempValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "低温监测值", "")));
 			windValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "大风监测值", "")));
 			prepValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "降水监测值", "")));
-			autoRefreashFile = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "自动更新", "")));
+			autoRefreshFile = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "自动更新", "")));
 			// Convert.ToInt32 throws FormatException on an empty or non-numeric interval, for
 			// example "" when the key is missing. It returns 0 only for a null string.
-			autoRefreashFileTime = Convert.ToInt32(iniFile.ReadString("监视设置", "更新间隔", ""));
+			autoRefreshFileTime = Convert.ToInt32(iniFile.ReadString("监视设置", "更新间隔", ""));
 			levelDisplay = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("分级显示", "分级显示", "")));
 			levelDisplayAuto = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("分级显示", "自动分级显示", "")));
 			displayLevel = Convert.ToInt32(iniFile.ReadString("分级显示", "指定显示级别", ""));
@@ -540,17 +540,17 @@ namespace renvofen.micaps3
 
 		#region --六小时雨量 ---
 
-		private Color sixhourprecipation;
+		private Color sixhourprecipitation;
 		[Category("颜色调整")]
 		public Color 六小时降水颜色
 		{
 			get
 			{
-				return sixhourprecipation;
+				return sixhourprecipitation;
 			}
 			set
 			{
-				sixhourprecipation = value;
+				sixhourprecipitation = value;
 			}
 		}
 		#endregion
@@ -1022,17 +1022,17 @@ namespace renvofen.micaps3
 		#endregion
 
 		#region--六小时雨量 ---
-		private bool sixhourprecipationappear;
+		private bool sixhourprecipitationappear;
 		[Category("A-隐现设置")]
 		public bool I六小时降水
 		{
 			get
 			{
-				return sixhourprecipationappear;
+				return sixhourprecipitationappear;
 			}
 			set
 			{
-				sixhourprecipationappear = value;
+				sixhourprecipitationappear = value;
 				if (!value)
 				{
 					displayAll = false;
@@ -1109,7 +1109,7 @@ namespace renvofen.micaps3
 			}
 			// Setting true turns every element off, clears 显示所有 and sets 保存 to false through its
 			// field, so nothing is saved. Setting false turns every element back on, but leaves
-			// displayP24, displayT24 and severDisplay unchanged, unlike 显示所有. Both branches write
+			// displayP24, displayT24 and severeDisplay unchanged, unlike 显示所有. Both branches write
 			// the backing fields directly, so no setter side effects run.
 			set
 			{
@@ -1132,14 +1132,14 @@ namespace renvofen.micaps3
 					pastweather1appear = false;
 					pastweather2appear = false;
 					totalcloudnumappear = false;
-					sixhourprecipationappear = false;
+					sixhourprecipitationappear = false;
 					threehourpresschangeappear = false;
 					attributesave = false;
 
 					displayAll = false;
 					displayP24 = false;
 					displayT24 = false;
-					severDisplay = false;
+					severeDisplay = false;
 
 				}
 				else
@@ -1163,7 +1163,7 @@ namespace renvofen.micaps3
 					pastweather1appear = true;
 					pastweather2appear = true;
 					totalcloudnumappear = true;
-					sixhourprecipationappear = true;
+					sixhourprecipitationappear = true;
 					threehourpresschangeappear = true;
 					attributesave = true;
 				}
@@ -1205,14 +1205,14 @@ namespace renvofen.micaps3
 					pastweather1appear = true;
 					pastweather2appear = true;
 					totalcloudnumappear = true;
-					sixhourprecipationappear = true;
+					sixhourprecipitationappear = true;
 					threehourpresschangeappear = true;
 					// Writing the field directly turns on the 保存 flag without running its setter,
 					// so nothing is written to the file here.
 					attributesave = true;
 					displayP24 = true;
 					displayT24 = true;
-					severDisplay = true;
+					severeDisplay = true;
 				}
 			}
 		}
@@ -1220,17 +1220,17 @@ namespace renvofen.micaps3
 		#endregion
 
 		#region--强天气 ---
-		private bool severDisplay = false;
+		private bool severeDisplay = false;
 		[Category("A-隐现设置")]
 		public bool 强天气
 		{
 			get
 			{
-				return severDisplay;
+				return severeDisplay;
 			}
 			set
 			{
-				severDisplay = value;
+				severeDisplay = value;
 				if (!value)
 				{
 					displayAll = false;
@@ -1260,34 +1260,34 @@ namespace renvofen.micaps3
 		}
 		#endregion
 		#region--显示高温开关 ---
-		private bool displayHighTemperator;
+		private bool displayHighTemperature;
 		[Category("监视设置")]
 		public bool 显示高温
 		{
 			get
 			{
-				return displayHighTemperator;
+				return displayHighTemperature;
 
 			}
 			set
 			{
-				displayHighTemperator = value;
+				displayHighTemperature = value;
 			}
 		}
 		#endregion
 		#region--显示低温开关 ---
-		private bool displayLowTemperator;
+		private bool displayLowTemperature;
 		[Category("监视设置")]
 		public bool 显示低温
 		{
 			get
 			{
-				return displayLowTemperator;
+				return displayLowTemperature;
 
 			}
 			set
 			{
-				displayLowTemperator = value;
+				displayLowTemperature = value;
 			}
 		}
 		#endregion
@@ -1424,18 +1424,18 @@ namespace renvofen.micaps3
 		#endregion
 
 		#region--自动更新文件开关 ---
-		private bool autoRefreashFile;
+		private bool autoRefreshFile;
 		[Category("监视设置")]
 		public bool 自动更新
 		{
 			get
 			{
-				return autoRefreashFile;
+				return autoRefreshFile;
 
 			}
 			set
 			{
-				autoRefreashFile = value;
+				autoRefreshFile = value;
 			}
 		}
 		#endregion
@@ -1443,18 +1443,18 @@ namespace renvofen.micaps3
 
 
 		#region--自动更新文件时间 ---
-		private int autoRefreashFileTime;
+		private int autoRefreshFileTime;
 		[Category("监视设置")]
 		public int 更新时间
 		{
 			get
 			{
-				return autoRefreashFileTime;
+				return autoRefreshFileTime;
 
 			}
 			set
 			{
-				autoRefreashFileTime = value;
+				autoRefreshFileTime = value;
 			}
 		}
 		#endregion
@@ -1651,14 +1651,14 @@ namespace renvofen.micaps3
 						iniFile.WriteString("颜色调整", "总云量", "" + totalcloudnum.A + "," + totalcloudnum.R + "," + totalcloudnum.G + "," + totalcloudnum.B);
 					for (i = 0; i < clrarry.Length; i++)
 					{
-						if (sixhourprecipation == clrarry[i])
+						if (sixhourprecipitation == clrarry[i])
 						{
-							iniFile.WriteString("颜色调整", "六小时雨量", "" + sixhourprecipation.Name);
+							iniFile.WriteString("颜色调整", "六小时雨量", "" + sixhourprecipitation.Name);
 							break;
 						}
 					}
 					if (i == clrarry.Length)
-						iniFile.WriteString("颜色调整", "六小时雨量", "" + sixhourprecipation.A + "," + sixhourprecipation.R + "," + sixhourprecipation.G + "," + sixhourprecipation.B);
+						iniFile.WriteString("颜色调整", "六小时雨量", "" + sixhourprecipitation.A + "," + sixhourprecipitation.R + "," + sixhourprecipitation.G + "," + sixhourprecipitation.B);
 					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (threehourpresschange == clrarry[i])
@@ -1686,16 +1686,16 @@ namespace renvofen.micaps3
 					iniFile.WriteString("隐现设置", "过去天气1", "" + pastweather1appear.ToString());
 					iniFile.WriteString("隐现设置", "过去天气2", "" + pastweather2appear.ToString());
 					iniFile.WriteString("隐现设置", "总云量", "" + totalcloudnumappear.ToString());
-					iniFile.WriteString("隐现设置", "六小时雨量", "" + sixhourprecipationappear.ToString());
+					iniFile.WriteString("隐现设置", "六小时雨量", "" + sixhourprecipitationappear.ToString());
 					iniFile.WriteString("隐现设置", "三小时变压", "" + threehourpresschangeappear.ToString());
 					// 隐藏所有 is written here, but the constructor never reads it, so hideAll always
 					// starts as false after loading.
 					iniFile.WriteString("隐现设置", "隐藏所有", "" + hideAll.ToString());
 					iniFile.WriteString("隐现设置", "显示所有", "" + displayAll.ToString());
-					iniFile.WriteString("隐现设置", "强天气", "" + severDisplay.ToString());
+					iniFile.WriteString("隐现设置", "强天气", "" + severeDisplay.ToString());
 					iniFile.WriteString("监视设置", "显示大风", "" + displayStrongWind.ToString());
-					iniFile.WriteString("监视设置", "显示高温", "" + displayHighTemperator.ToString());
-					iniFile.WriteString("监视设置", "显示低温", "" + displayLowTemperator.ToString());
+					iniFile.WriteString("监视设置", "显示高温", "" + displayHighTemperature.ToString());
+					iniFile.WriteString("监视设置", "显示低温", "" + displayLowTemperature.ToString());
 					iniFile.WriteString("监视设置", "显示降水", "" + displayRain.ToString());
 					iniFile.WriteString("监视设置", "显示能见度相关天气", "" + displaySandStorm.ToString());
 					iniFile.WriteString("监视设置", "显示强天气", "" + displayBadWeather.ToString());
@@ -1704,9 +1704,9 @@ namespace renvofen.micaps3
 					iniFile.WriteString("监视设置", "低温监测值", "" + lowTempValue.ToString());
 					iniFile.WriteString("监视设置", "大风监测值", "" + windValue.ToString());
 					iniFile.WriteString("监视设置", "降水监测值", "" + prepValue.ToString());
-					iniFile.WriteString("监视设置", "自动更新", "" + autoRefreashFile.ToString());
+					iniFile.WriteString("监视设置", "自动更新", "" + autoRefreshFile.ToString());
 					// Read back with Convert.ToInt32, so only an integer may be stored under 更新间隔.
-					iniFile.WriteString("监视设置", "更新间隔", "" + autoRefreashFileTime.ToString());
+					iniFile.WriteString("监视设置", "更新间隔", "" + autoRefreshFileTime.ToString());
 					//保存分级显示设定
 					iniFile.WriteString("分级显示", "分级显示", "" + levelDisplay.ToString());
 					iniFile.WriteString("分级显示", "自动分级显示", "" + levelDisplayAuto.ToString());
