@@ -46,7 +46,7 @@ namespace renvofen.micaps3
 			tdcolor = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "露点", "")));
 			threehourpresschange = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "三小时变压", "")));
 			windcolor = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "风", "")));
-			seesitecolor = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "能见度", "")));
+			visibilitycolor = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "能见度", "")));
 			totalcloudnum = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "总云量", "")));
 			lowcloudnum = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "低云量", "")));
 			lowcloudheight = (Color)(TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(iniFile.ReadString("颜色调整", "低云高", "")));
@@ -67,7 +67,7 @@ namespace renvofen.micaps3
 			tdappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "露点", "")));
 			threehourpresschangeappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "三小时变压", "")));
 			windappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "风", "")));
-			seesiteappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "能见度", "")));
+			visibilityappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "能见度", "")));
 			totalcloudnumappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "总云量", "")));
 			lowcloudnumappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "低云量", "")));
 			lowcloudheightappear = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("隐现设置", "低云高", "")));
@@ -90,7 +90,7 @@ namespace renvofen.micaps3
 			highTempValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "高温监测值", "")));
 			lowTempValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "低温监测值", "")));
 			windValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "大风监测值", "")));
-			prepValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "降水监测值", "")));
+			precipitationValue = (float)(TypeDescriptor.GetConverter(typeof(float)).ConvertFromString(iniFile.ReadString("监视设置", "降水监测值", "")));
 			autoRefreshFile = (bool)(TypeDescriptor.GetConverter(typeof(bool)).ConvertFromString(iniFile.ReadString("监视设置", "自动更新", "")));
 			// Convert.ToInt32 throws FormatException on an empty or non-numeric interval, for
 			// example "" when the key is missing. It returns 0 only for a null string.
@@ -369,17 +369,17 @@ namespace renvofen.micaps3
 
 		#region --能见度颜色 ---
 
-		private Color seesitecolor;
+		private Color visibilitycolor;
 		[Category("颜色调整")]
 		public Color 能见度颜色
 		{
 			get
 			{
-				return seesitecolor;
+				return visibilitycolor;
 			}
 			set
 			{
-				seesitecolor = value;
+				visibilitycolor = value;
 			}
 		}
 		#endregion
@@ -608,24 +608,24 @@ namespace renvofen.micaps3
 
 
 		#region--填图要素设置 ---
-		private bool hide = false;
+		private bool openPlotSet = false;
 		[Category("A-填图要素设置")]
 		public bool 填图要素设置
 		{
 			get
 			{
-				return hide;
+				return openPlotSet;
 			}
 			set
 			{
 				// Ticking this opens the PlotSet dialog modally, and the flag is reset to false
 				// after it closes. The grid therefore always shows it unticked, and the dialog
 				// opens every time it is ticked.
-				hide = value;
-				if (hide == true)
+				openPlotSet = value;
+				if (openPlotSet)
 				{
 					new PlotSet().ShowDialog();
-					hide = false;
+					openPlotSet = false;
 				}
 			}
 		}
@@ -781,17 +781,17 @@ namespace renvofen.micaps3
 		#endregion
 
 		#region--能见度 ---
-		private bool seesiteappear;
+		private bool visibilityappear;
 		[Category("A-隐现设置")]
 		public bool 能见度
 		{
 			get
 			{
-				return seesiteappear;
+				return visibilityappear;
 			}
 			set
 			{
-				seesiteappear = value;
+				visibilityappear = value;
 				if (!value)
 				{
 					displayAll = false;
@@ -1122,7 +1122,7 @@ namespace renvofen.micaps3
 					windappear = false;
 					tdappear = false;
 					pressappear = false;
-					seesiteappear = false;
+					visibilityappear = false;
 					lowcloudheightappear = false;
 					lowcloudshapeappear = false;
 					lowcloudnumappear = false;
@@ -1153,7 +1153,7 @@ namespace renvofen.micaps3
 					windappear = true;
 					tdappear = true;
 					pressappear = true;
-					seesiteappear = true;
+					visibilityappear = true;
 					lowcloudheightappear = true;
 					lowcloudshapeappear = true;
 					lowcloudnumappear = true;
@@ -1195,7 +1195,7 @@ namespace renvofen.micaps3
 					windappear = true;
 					tdappear = true;
 					pressappear = true;
-					seesiteappear = true;
+					visibilityappear = true;
 					lowcloudheightappear = true;
 					lowcloudshapeappear = true;
 					lowcloudnumappear = true;
@@ -1407,18 +1407,18 @@ namespace renvofen.micaps3
 		}
 		#endregion
 		#region--降水监视设置 ---
-		private float prepValue;
+		private float precipitationValue;
 		[Category("监视设置")]
 		public float 监测值降水
 		{
 			get
 			{
-				return prepValue;
+				return precipitationValue;
 
 			}
 			set
 			{
-				prepValue = value;
+				precipitationValue = value;
 			}
 		}
 		#endregion
@@ -1551,14 +1551,14 @@ namespace renvofen.micaps3
 						iniFile.WriteString("颜色调整", "气压", "" + presscolor.A + "," + presscolor.R + "," + presscolor.G + "," + presscolor.B);
 					for (i = 0; i < clrarry.Length; i++)
 					{
-						if (seesitecolor == clrarry[i])
+						if (visibilitycolor == clrarry[i])
 						{
-							iniFile.WriteString("颜色调整", "能见度", "" + seesitecolor.Name);
+							iniFile.WriteString("颜色调整", "能见度", "" + visibilitycolor.Name);
 							break;
 						}
 					}
 					if (i == clrarry.Length)
-						iniFile.WriteString("颜色调整", "能见度", "" + seesitecolor.A + "," + seesitecolor.R + "," + seesitecolor.G + "," + seesitecolor.B);
+						iniFile.WriteString("颜色调整", "能见度", "" + visibilitycolor.A + "," + visibilitycolor.R + "," + visibilitycolor.G + "," + visibilitycolor.B);
 					for (i = 0; i < clrarry.Length; i++)
 					{
 						if (lowcloudheight == clrarry[i])
@@ -1676,7 +1676,7 @@ namespace renvofen.micaps3
 					iniFile.WriteString("隐现设置", "风", "" + windappear.ToString());
 					iniFile.WriteString("隐现设置", "露点", "" + tdappear.ToString());
 					iniFile.WriteString("隐现设置", "气压", "" + pressappear.ToString());
-					iniFile.WriteString("隐现设置", "能见度", "" + seesiteappear.ToString());
+					iniFile.WriteString("隐现设置", "能见度", "" + visibilityappear.ToString());
 					iniFile.WriteString("隐现设置", "低云高", "" + lowcloudheightappear.ToString());
 					iniFile.WriteString("隐现设置", "低云状", "" + lowcloudshapeappear.ToString());
 					iniFile.WriteString("隐现设置", "低云量", "" + lowcloudnumappear.ToString());
@@ -1703,7 +1703,7 @@ namespace renvofen.micaps3
 					iniFile.WriteString("监视设置", "高温监测值", "" + highTempValue.ToString());
 					iniFile.WriteString("监视设置", "低温监测值", "" + lowTempValue.ToString());
 					iniFile.WriteString("监视设置", "大风监测值", "" + windValue.ToString());
-					iniFile.WriteString("监视设置", "降水监测值", "" + prepValue.ToString());
+					iniFile.WriteString("监视设置", "降水监测值", "" + precipitationValue.ToString());
 					iniFile.WriteString("监视设置", "自动更新", "" + autoRefreshFile.ToString());
 					// Read back with Convert.ToInt32, so only an integer may be stored under 更新间隔.
 					iniFile.WriteString("监视设置", "更新间隔", "" + autoRefreshFileTime.ToString());
