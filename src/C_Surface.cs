@@ -626,7 +626,7 @@ namespace renvofen.micaps3
                             if (this.pNode[i].WI2 != NO_DATA && this.pNode[i].WI2 != NO_DATA2 && (this.pNode[i].WI2 >= 8 || this.pNode[i].WI2 == 9))
                             {
                                 xScreen = screenx + (d_xLen + d_yLen) / base.Map.ScalefX;
-                                yScreen = screeny - (d_xLen) / base.Map.ScalefX;
+                                yScreen = screeny - d_xLen / base.Map.ScalefX;
                                 dc.DrawWeatherI(xScreen, yScreen, this.pNode[i].WI2, 0.13f * property.符号大小, this.changeColor(this.timerOrder, 5), 1);
                             }
                         }
